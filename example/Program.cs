@@ -1,5 +1,6 @@
 // The start: loads SampleScene and reads commands from standard input, one a line.
 using System;
+using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -24,7 +25,7 @@ while ((line = Console.ReadLine()) != null)
         var text = gameObject.GetComponent<Text>();
         Console.WriteLine($"{gameObject.name} {(gameObject.activeSelf ? "shown" : "hidden")} {gameObject.transform.position}{(text == null ? "" : " \"" + text.text + "\"")}");
     }
-    var velocity = SampleScene.Find("Player").GetComponent<UnityEngine.Rigidbody2D>().velocity;
+    var velocity = SampleScene.Find("Player").GetComponent<Rigidbody2D>().velocity;
     Console.WriteLine($"Player velocity: ({velocity.x}, {velocity.y})");
     Console.WriteLine();
 }
