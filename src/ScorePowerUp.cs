@@ -13,7 +13,7 @@ public class ScorePowerUp : MonoBehaviour
         {
             // Clears the spawner's flag so another pick-up can be spawned.
             PowerUpObject.GetComponentInParent<PowerUps>().PowerUpActive = false;
-            PlayerObject.GetComponent<Points>().Score = (PlayerObject.GetComponent<Points>().Score + 5);
+            PlayerObject.GetComponent<Points>().Score = PlayerObject.GetComponent<Points>().Score + 5;
             Collected = true;
             PowerUpObject.SetActive(false);
         }
